@@ -1071,7 +1071,6 @@ public class drawCard : MonoBehaviour
             {
                 isSplitting = false;
                 cardText.text = "LARGE EXPAND";
-                brush.colorPower += brush.maxPower;
                 brush.StartCoroutine(brush.colorBrush());
             }
         }
