@@ -70,7 +70,8 @@ public class player
                 Input.PressKey(Enum.Parse<KeyCode>(rest));
                 break;
             case "frames":
-                for (int i = 1; i < int.Parse(rest); i++)
+                int frames = int.Parse(rest);
+                for (int i = 1; i < frames; i++)
                 {
                     PlayerLoop.RunFrame();
                 }

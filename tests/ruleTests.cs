@@ -46,7 +46,7 @@ public class ruleTests : game
         found("Rome", "red");
         run("mouse 3.5 3.5", "click smallBrush", "down", "frames 3");
         Assert.Equal(0, count(1));
-        run("mouse 3.5 3.5");
+        run("mouse 3.5 3.5", "up");
         Assert.Equal(1, count(1));
     }
 
