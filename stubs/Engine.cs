@@ -190,9 +190,10 @@ namespace UnityEngine
 
     public static class PlayerLoop
     {
-        // One frame: Start on new behaviours, Update on active ones, the coroutines, then a pending scene load.
+        // One frame: a pending scene load, Start on new behaviours, Update on active ones, then the coroutines.
         public static void RunFrame()
         {
+            SceneManager.LoadPending();
             MonoBehaviour[] behaviours = Object.FindObjectsOfType<MonoBehaviour>();
             foreach (MonoBehaviour behaviour in behaviours.Where(b => !b.started))
             {
@@ -211,7 +212,6 @@ namespace UnityEngine
                 }
             }
             Input.EndFrame();
-            SceneManager.LoadPending();
         }
     }
 }

@@ -51,7 +51,7 @@ public abstract class game : IDisposable
 
     protected string startMap(string button = "loadMedi")
     {
-        return run("click newGame", "click " + button, "frames 1", "show");
+        return run("click newGame", "click " + button, "show");
     }
 
     // Seeds Unity's Random so that the next draw gives the card (0: no draw) and the next leader the traits.

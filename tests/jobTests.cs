@@ -278,7 +278,7 @@ public class jobTests : game
         float power = brush.colorPower;
         run("key Escape", "click Save", "type saveName first", "click SaveGame", "click Back", "click MainMenu");
         Assert.Contains("loadButton (first)", run("click loadGames", "show"));
-        string shown = run("click first", "frames 1", "show");
+        string shown = run("click first", "show");
         Assert.Contains("scene: Mediterranean\n", shown);
         Assert.Contains("cardText: NEW NATION\n", shown);
         Assert.DoesNotContain("NewNation", shown);
@@ -286,7 +286,7 @@ public class jobTests : game
         Assert.Equal("Rome", tiles.kingdomNames[1]);
         Assert.Equal(1, tiles.tileDataDict[new Vector3Int(3, 3, 0)].kingdomIndex);
         Assert.Equal(3, clickTile(tileOf(0)));
-        run("key Escape", "click Load", "click first", "frames 1");
+        run("key Escape", "click Load", "click first");
         Assert.Equal(power, brush.colorPower);
     }
 

@@ -74,7 +74,7 @@ public class ruleTests : game
         run("click Draw", "click smallBrush");
         clickTile(tileOf(0));
         string before = JsonUtility.ToJson(state(), true);
-        run("key Escape", "click Save", "type saveName middle", "click SaveGame", "click Back", "click MainMenu", "click loadGames", "click middle", "frames 1");
+        run("key Escape", "click Save", "type saveName middle", "click SaveGame", "click Back", "click MainMenu", "click loadGames", "click middle");
         Assert.Equal(before, JsonUtility.ToJson(state(), true));
         Assert.Equal(3, clickTile(tileOf(0)));
     }
@@ -85,7 +85,7 @@ public class ruleTests : game
         startMap();
         run("key Escape", "click Save", "type saveName gone", "click SaveGame", "click Back", "click MainMenu", "click loadGames");
         File.Delete(Path.Combine(saves, "gone.json"));
-        run("click gone", "frames 1");
+        run("click gone");
         Assert.Equal("Main Menu", SceneManager.GetActiveScene().name);
         Assert.Null(GameManager.loadedGameData);
     }
