@@ -1,6 +1,6 @@
 // Stand-in for Unity's UnityEngine.SceneManagement. Unity is not on these machines: a scene is
 // built by the code registered under its name, and a load replaces the objects and coroutines of
-// the scene at the end of the frame.
+// the scene at the start of the next frame.
 using System;
 using System.Collections;
 using System.Collections.Generic;
