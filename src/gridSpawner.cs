@@ -44,6 +44,13 @@ public class gridSpawner : MonoBehaviour
 
         texture.Apply();
 
+        // Release the previous sprite and its texture before replacing them.
+        if (gridSpriteRenderer.sprite != null)
+        {
+            Destroy(gridSpriteRenderer.sprite.texture);
+            Destroy(gridSpriteRenderer.sprite);
+        }
+
         // Create a sprite from the texture and assign it to the sprite renderer.
         gridSpriteRenderer.sprite = Sprite.Create(texture, new Rect(0, 0, width, height), new Vector2(0.5f, 0.5f));
 

@@ -382,6 +382,7 @@ public class mouseBrush : MonoBehaviour
                         inspectorName.gameObject.SetActive(true);
                         editNameInput.gameObject.SetActive(false);
                         editNameInput.text = null;
+                        isEditingName = false;
                     }
                 }
                 yield return null;
@@ -435,7 +436,7 @@ public class mouseBrush : MonoBehaviour
         isEditingLeader = !isEditingLeader;
         if (isEditingLeader)
         {
-            editLeaderInput.text = tileMan.leaderNames[pickedNation];
+            editLeaderInput.text = tileMan.leaderNames[pickedLeader];
             inspectorLeader.gameObject.SetActive(false);
             editLeaderInput.gameObject.SetActive(true);
         }
@@ -443,8 +444,8 @@ public class mouseBrush : MonoBehaviour
         {
             inspectorLeader.gameObject.SetActive(true);
             editLeaderInput.gameObject.SetActive(false);
-            tileMan.leaderNames[pickedNation] = editLeaderInput.text;
-            inspectorLeader.text = "Leader: " + tileMan.leaderNames[pickedNation];
+            tileMan.leaderNames[pickedLeader] = editLeaderInput.text;
+            inspectorLeader.text = "Leader: " + tileMan.leaderNames[pickedLeader];
             editLeaderInput.text = null;
         }
     }
@@ -486,9 +487,9 @@ public class mouseBrush : MonoBehaviour
     }
     public void editLeaderNameInput()
     {
-        tileMan.leaderNames[pickedNation] = editLeaderInput.text;
+        tileMan.leaderNames[pickedLeader] = editLeaderInput.text;
         editLeaderInput.text = null;
-        inspectorLeader.text = "Leader: " + tileMan.leaderNames[pickedNation];
+        inspectorLeader.text = "Leader: " + tileMan.leaderNames[pickedLeader];
         isEditingLeader = false;
         inspectorLeader.gameObject.SetActive(true);
         editLeaderInput.gameObject.SetActive(false);

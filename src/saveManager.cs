@@ -123,7 +123,7 @@ public class saveData : MonoBehaviour
     {
         // The leading slash is needed because the path below is built by plain concatenation, not
         // Path.Combine.
-        fileName = "/" + saveName.text;
+        fileName = "/" + Path.GetFileName(saveName.text);
         GameSaveData saveData = new GameSaveData();
         saveData.map = SceneManager.GetActiveScene().name;
 

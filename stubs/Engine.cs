@@ -16,9 +16,23 @@ namespace UnityEngine
             return original.Copy(parent);
         }
 
+        bool destroyed;
+
         public static void Destroy(Object obj)
         {
             (obj as GameObject)?.Remove();
+            obj.destroyed = true;
+        }
+
+        // As in Unity, a destroyed object compares equal to null.
+        public static bool operator ==(Object x, Object y)
+        {
+            return ReferenceEquals(x, y) || x is null && y.destroyed || y is null && x.destroyed;
+        }
+
+        public static bool operator !=(Object x, Object y)
+        {
+            return !(x == y);
         }
 
         public static T[] FindObjectsOfType<T>() where T : Component

@@ -198,6 +198,22 @@ public class jobTests : game
         Assert.Equal(green, tiles.tilemap.GetColor(tileOf(1)));
         Assert.Equal(0.8f, brush.inspectorColor[1].color.a);
         Assert.Equal(green.g, brush.inspectorColor[1].color.g);
+        // Land painted after looking at another nation carries that nation's leader, shown and edited.
+        select(1);
+        seed(10);
+        run("click Draw");
+        found("Carthage", "blue");
+        spend(fromRight: true);
+        select(1);
+        clickTile(tileOf(2));
+        seed(1);
+        run("click Draw");
+        spend();
+        clickTile(tiles.tileDataDict.First(t => t.Value.kingdomIndex == 1 && t.Value.leaderIndex == 2).Key);
+        Assert.Contains("editLeaderInput: [" + tiles.leaderNames[2] + "]\n", run("click editLeaderButton", "show"));
+        run("type editLeaderInput Hanno", "enter editLeaderInput");
+        run("click editLeaderButton", "type editLeaderInput Hamilcar", "click editLeaderButton");
+        Assert.Equal(new[] { "", "Caesar", "Hamilcar" }, tiles.leaderNames);
     }
 
     [Fact]
@@ -299,6 +315,7 @@ public class jobTests : game
         Assert.Equal((scenes.mapWidth, scenes.mapHeight), (texture.width, texture.height));
         Assert.Equal(Color.white, texture.GetPixel(scenes.mapWidth - 1, scenes.mapHeight - 1));
         grid.SetTileColor(3, 4, red);
+        Assert.True(texture == null);
         texture = grid.GetComponent<SpriteRenderer>().sprite.texture;
         Assert.Equal(red, texture.GetPixel(3, 4));
         Assert.Equal(Color.white, texture.GetPixel(4, 3));
