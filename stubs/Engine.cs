@@ -10,13 +10,13 @@ namespace UnityEngine
 {
     public class Object
     {
+        bool destroyed;
+
         // Copies the object with its components and children, each copy with its own listeners.
         public static GameObject Instantiate(GameObject original, Transform parent)
         {
             return original.Copy(parent);
         }
-
-        bool destroyed;
 
         public static void Destroy(Object obj)
         {
