@@ -76,7 +76,6 @@ public class mouseBrush : MonoBehaviour
         gameObject.GetComponent<SpriteRenderer>().color = tileMan.kingdomColors[selectedNation];
 
         colorBar.fillAmount = colorPower / maxPower;
-        mousePos = Input.mousePosition;
         mousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
         mousePos.z = 0;
         transform.position = mousePos;
