@@ -151,7 +151,7 @@ public class mouseBrush : MonoBehaviour
                                         // painted, not per stroke.
                                         totalCost = 0; // Reset total cost for this tile
 
-                                        // 1. Cost of claiming unowned land
+                                        // Cost of claiming unowned land
                                         if (tileData.kingdomIndex == 0)
                                         {
                                             // Trait strings are looked up by the painting nation's
@@ -175,7 +175,7 @@ public class mouseBrush : MonoBehaviour
                                         }
 
 
-                                        // 2. Cost of claiming land owned by another kingdom
+                                        // Cost of claiming land owned by another kingdom
                                         if(tileData.kingdomIndex > 0)
                                         {
                                             if (tileMan.leaderTraits[selectedNation] == "Conqueror")
@@ -195,7 +195,7 @@ public class mouseBrush : MonoBehaviour
 
                                         }
 
-                                        // Apply Terrainian Biome cost
+                                        // Apply terrain cost
                                         if(tileData.terrainIndex == 0)
                                         {
                                             if(tileMan.terrainTraits[selectedNation]=="Flatlander")
@@ -399,7 +399,7 @@ public class mouseBrush : MonoBehaviour
         inspectorObject.SetActive(false);
         StopCoroutine(inspectNation());
     }
-    public void uniteNations()//where payers can unite their nations with another controlled nation of theirs
+    public void uniteNations()//where players can unite their nations with another controlled nation of theirs
     {
             // Passes both nations to UniteKingdoms, then clears the selection so nothing is
             // painted until another nation is chosen.
